@@ -15,6 +15,11 @@ public class LevelManager : MonoBehaviour {
 
 	void InitLevel(){
 
+		// These statics outlive a scene load; a level starts with its clock running, at the first
+		// stop, with walking pedestrians.
+		checkPoint.time_true = true;
+		RayCastTesting.a1 = 0;
+		checkPoint.aaa = 0;
 
 		// Level numbers start at 1; LevelList[0] holds level 1.
 		int no = LevelController.SelectedLevel - 1;

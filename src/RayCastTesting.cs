@@ -615,16 +615,6 @@ public class RayCastTesting : MonoBehaviour
                     pik_1_true = false;
                     indicator_2.SetActive(false);
                 }
-                else
-                {
-                    // Any frame that does not complete the set clears all four flags. Progress
-                    // toward this drop-off is therefore not kept from one frame to the next, which
-                    // is unlike the other zones.
-                    drop_coli_1 = false;
-                    drop_coli_2 = false;
-                    drop_coli_3 = false;
-                    drop_coli_4 = false;
-                }
 
             }
         }

@@ -48,6 +48,12 @@ namespace UnityEngine
 			time = frame = 0;
 		}
 
+		// The host's view of the scene: every active object.
+		public static List<GameObject> ActiveObjects()
+		{
+			return objects.Where(go => go.activeInHierarchy).ToList();
+		}
+
 		// The builder makes the scene's objects when the scene loads.
 		public static void RegisterScene(string name, Action builder)
 		{
