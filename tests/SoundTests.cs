@@ -1,45 +1,48 @@
 using UnityEngine;
 using Xunit;
 
-public class SoundTests : Play
+public class SoundTests : GameTest
 {
-	static SoundController built;
-
-	static void MenuScene()
-	{
-		GameObject go = new GameObject("SoundController");
-		SoundController sound = go.AddComponent<SoundController>();
-		sound.audioLoop = go.AddComponent<AudioSource>();
-		sound.audioPlayOneShoot = go.AddComponent<AudioSource>();
-		sound.menuMusic = new AudioClip { name = "MenuMusic" };
-		sound.btnClickSound = new AudioClip { name = "ButtonClick" };
-		built = sound;
-	}
-
 	[Fact]
-	public void MusicAndClickFollowTheSettingsAndOneControllerOutlivesSceneLoads()
+	public void OneSoundControllerPlaysAcrossScenesWhileTheSettingsAllow()
 	{
-		Host.RegisterScene("MainMenu", MenuScene);
-		Application.LoadLevel("MainMenu");
-		Host.RunSeconds(0.02f);
-		SoundController sound = Object.FindObjectOfType<SoundController>();
-		sound.MenuMusicPlay();
-		sound.ButtonClickPlay();
-		Assert.Contains("Music: MenuMusic", output.ToString());
-		Assert.Contains("Sound: ButtonClick", output.ToString());
+		SoundController sound = SoundController.instance_;
+		Assert.Contains("Music: menuMusic", Output);
+		Run("Canvas LevelSelectionPanel");
+		Assert.Contains("Sound: btnClickSound", Output);
 
 		sound.SetPlayerPrefValue("IsMusicOn", 0);
 		sound.SetPlayerPrefValue("IsSoundOn", 0);
-		output.GetStringBuilder().Clear();
-		sound.MenuMusicPlay();
-		sound.ButtonClickPlay();
-		Assert.Equal("", output.ToString());
-
-		Application.LoadLevel("MainMenu");
-		Host.RunSeconds(0.02f);
+		int before = Output.Length;
+		Enter(1);
+		Run("Canvas Home", "wait 0.1", "Canvas LevelSelectionPanel");
+		Assert.DoesNotContain("Music:", Output.Substring(before));
+		Assert.DoesNotContain("Sound:", Output.Substring(before));
 		Assert.Same(sound, SoundController.instance_);
-		Assert.NotSame(sound, built);
-		Assert.False(built.gameObject.activeInHierarchy);
-		Assert.True(sound.gameObject.activeInHierarchy);
+		Assert.Single(Host.ActiveObjects(), go => go.GetComponent<SoundController>() != null);
+	}
+
+	[Fact]
+	public void TheMusicSettingGatesMusicAndTheCollisionSoundAndTheSoundSettingTheOtherEffects()
+	{
+		SoundController sound = SoundController.instance_;
+		sound.SetPlayerPrefValue("IsSoundOn", 0);
+		int before = Output.Length;
+		sound.ButtonClickPlay();
+		sound.BussStop_Music();
+		sound.Buss_Collision_Sound();
+		sound.GameOverSound();
+		Assert.Equal(new[] { "Sound: bussCollisionSound", "Music: gameOverMusic" }, Output.Substring(before).Split(System.Environment.NewLine, System.StringSplitOptions.RemoveEmptyEntries));
+
+		sound.SetPlayerPrefValue("IsSoundOn", 1);
+		sound.SetPlayerPrefValue("IsMusicOn", 0);
+		before = Output.Length;
+		sound.ButtonClickPlay();
+		sound.BussStop_Music();
+		sound.Buss_Collision_Sound();
+		sound.InGamePlay();
+		sound.GameComplete();
+		Assert.Equal(new[] { "Sound: btnClickSound", "Sound: bussStopMusic" }, Output.Substring(before).Split(System.Environment.NewLine, System.StringSplitOptions.RemoveEmptyEntries));
+		Assert.True(Enter(1).GetComponent<EVP.VehicleAudio>().enabled);
 	}
 }
