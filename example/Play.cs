@@ -36,10 +36,10 @@ public static class Play
 			Host.RunSeconds(float.Parse(words[1], CultureInfo.InvariantCulture));
 		else if (words[0] == "show")
 			Show();
-		else if (GameObject.Find(words[0]) == null)
-			Console.WriteLine("No active object " + words[0]);
+		else if (GameObject.Find(words[0]) is GameObject target)
+			target.SendMessage(words[1], words.Length > 2 ? Argument(words[2]) : null);
 		else
-			GameObject.Find(words[0]).SendMessage(words[1], words.Length > 2 ? Argument(words[2]) : null);
+			Console.WriteLine("No active object " + words[0]);
 	}
 
 	static object Argument(string word)
@@ -70,7 +70,8 @@ public static class Play
 		{
 			Console.WriteLine("  bus at " + bus.transform.position + ", stage " + RayCastTesting.a1);
 			GameObject[] passengers = Host.ActiveObjects().Where(go => go.tag == "public").ToArray();
-			Console.WriteLine("  passengers waiting " + passengers.Count(p => !p.name.EndsWith("(Clone)")) + ", dropped off " + passengers.Count(p => p.name.EndsWith("(Clone)")));
+			int dropped = passengers.Count(p => p.name.EndsWith("(Clone)"));
+			Console.WriteLine("  passengers waiting " + (passengers.Length - dropped) + ", dropped off " + dropped);
 		}
 	}
 }

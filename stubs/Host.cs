@@ -133,8 +133,7 @@ namespace UnityEngine
 
 		static List<Behaviour> Running()
 		{
-			return objects.Where(go => go.activeInHierarchy).SelectMany(go => go.components.OfType<Behaviour>())
-				.Where(b => b.enabled).ToList();
+			return ActiveObjects().SelectMany(go => go.components.OfType<Behaviour>()).Where(b => b.enabled).ToList();
 		}
 
 		static void Begin(Behaviour b)
@@ -148,8 +147,7 @@ namespace UnityEngine
 
 		internal static IEnumerable<Collider> Colliders()
 		{
-			return objects.Where(go => go.activeInHierarchy).SelectMany(go => go.components.OfType<Collider>())
-				.Where(c => c.enabled);
+			return ActiveObjects().SelectMany(go => go.components.OfType<Collider>()).Where(c => c.enabled);
 		}
 
 		// Boxes that start to overlap: OnTriggerEnter to both if either is a trigger, else
