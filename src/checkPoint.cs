@@ -61,10 +61,10 @@ public byte[] speed;
 	public int target_money_show;
 	public bool over, complete;
 	/// <summary>
-	/// Static, so the fares earned outlive a scene reload. Only GameComplete sets it back to zero,
-	/// at the moment the target is reached.
+	/// The fares earned in this level; a reload starts it again at zero. GameComplete also sets it
+	/// back to zero, at the moment the target is reached.
 	/// </summary>
-	static int total_Given_Money;
+	int total_Given_Money;
 	public static int aaa; 
 
 	public GameObject affects; //partcile effect

@@ -64,7 +64,8 @@ public class RouteTests : GameTest
 	[Fact]
 	public void AtADropOffStopPassengersAreSpawnedAtTheDropPointsAndPayTheirFares()
 	{
-		checkPoint bus = Enter(1);
+		PlayerPrefs.SetInt("TotalLevelsUnlock", 2);
+		checkPoint bus = Enter(2);
 		Run("Canvas ForwardDown", "wait 12.2");
 		Assert.Equal(2, RayCastTesting.a1);
 		Run("wait 1.2");
@@ -75,6 +76,11 @@ public class RouteTests : GameTest
 			Assert.Equal(Find("DropPoint1_" + k).transform.position, spawned.transform.position);
 			Assert.True(spawned.GetComponent<Animator>().GetBool("canWalk"));
 		}
+		Assert.InRange(int.Parse(TextOf("MoneyText")), 10, 18);
+
+		// A retry after a loss starts the fares again.
+		bus.timer = 0;
+		Run("wait 0.1", "Canvas Retry", "wait 13.4");
 		Assert.InRange(int.Parse(TextOf("MoneyText")), 10, 18);
 	}
 
