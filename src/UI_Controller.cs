@@ -153,6 +153,7 @@ public class UI_Controller : MonoBehaviour {
     {
         IntegrationManager.Instance.Show_Admob_Interstitial();
         IntegrationManager.Instance.UpdateAnalytics("GamePlay_UI");
+        Time.timeScale = 1;
         // The level only moves forward while below the unlocked count; at the last unlocked level
         // the current one reloads.
         if (LevelController.SelectedLevel < PlayerPrefs.GetInt("TotalLevelsUnlock"))

@@ -69,7 +69,7 @@ public class MenuTests : GameTest
 		Assert.NotNull(Find("Indicator1"));
 		float left = Object.FindObjectOfType<checkPoint>().timer;
 		Run("wait 0.5");
-		Assert.True(Object.FindObjectOfType<checkPoint>().timer < left);
+		Assert.True(Object.FindObjectOfType<checkPoint>().timer < left - 0.4f);
 	}
 
 	[Fact]
@@ -78,7 +78,7 @@ public class MenuTests : GameTest
 		checkPoint bus = Enter(1);
 		Cross(bus, "Pick1");
 		Cross(bus, "Drop1");
-		Run("wait 4.2", "Canvas NextLevel", "wait 0.1");
+		Run("wait 4.2", "Canvas Pause", "Canvas NextLevel", "wait 0.1");
 		AssertRunning(2);
 		Run("Canvas Restart", "wait 0.1");
 		AssertRunning(1);
