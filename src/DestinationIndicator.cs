@@ -20,9 +20,9 @@ public class DestinationIndicator : MonoBehaviour {
 		float tmp = GetComponent<MeshRenderer> ().material.color.a;
 			// Alpha flips between 0 and 1 every 0.3 s, so one blink cycle takes 0.6 s.
 			if (tmp == 1f) {
-				GetComponent<MeshRenderer>().material.color = new Color (255f, 8f, 8f, 0f);
+				GetComponent<MeshRenderer>().material.color = new Color32 (255, 8, 8, 0);
 			} else {
-				GetComponent<MeshRenderer> ().material.color = new Color (255f, 8f, 8f, 1);
+				GetComponent<MeshRenderer> ().material.color = new Color32 (255, 8, 8, 255);
 			}
 			yield return new WaitForSeconds (0.3f);
 			// Each pass starts a new coroutine instead of looping.

@@ -58,11 +58,12 @@ public class WorldTests : GameTest
 	}
 
 	[Fact]
-	public void TheDestinationIndicatorBlinksEveryThreeTenthsOfASecond()
+	public void TheDestinationIndicatorBlinksRedEveryThreeTenthsOfASecond()
 	{
 		Enter(1);
 		Material material = Find("Indicator1").GetComponent<MeshRenderer>().material;
 		float alpha = material.color.a;
+		Assert.Equal(new[] { 1f, 8 / 255f, 8 / 255f }, new[] { material.color.r, material.color.g, material.color.b });
 		Run("wait 0.3");
 		Assert.Equal(1 - alpha, material.color.a);
 		Run("wait 0.3");
