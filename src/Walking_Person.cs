@@ -6,7 +6,7 @@ using UnityEngine;
 public class Walking_Person : MonoBehaviour {
     Animator anim;
     public UnityEngine.AI.NavMeshAgent agent;
-    public static bool isPoint_A;
+    public bool isPoint_A;
     public Transform[] destinations;
     public int currentTarget;
     public GameObject player;

@@ -249,8 +249,8 @@ void OnCollisionEnter (Collision other)			//touch with men
 			other.gameObject.GetComponent<CharacterController>().enabled=false;
 			other.gameObject.GetComponent<UnityEngine.AI.NavMeshAgent>().enabled=false;
 			Enable_Disable_BussController(false);
-			// Static flag read by Walking_Person.
-			Walking_Person.isPoint_A=true;
+			// Flag read by the hit walker's Walking_Person.
+			other.gameObject.GetComponent<Walking_Person>().isPoint_A=true;
 			fadeImage.SetActive (true);
 			CameraStatus =1;
 			SwitchCamera (CameraStatus);
