@@ -111,11 +111,12 @@ public byte[] speed;
 			}
 
 		// Once over is set, the check stops running, so GameOver_Panel is not called again every
-		// frame. The pedestrian hit sets over itself so it can show the panel after its own delay.
+		// frame, and the level can no longer complete. The pedestrian hit sets over itself so it
+		// can show the panel after its own delay.
 		if ( !over)
 			GameOver_Check ();
 
-		if (!complete)
+		if (!complete && !over)
 			GameComplete ();
 
 
