@@ -85,9 +85,7 @@ public static SoundController instance_;
     }
 	public void Buss_Collision_Sound()
 	{
-		// This effect is gated by the music setting, not the sound setting that the other effects
-		// use.
-		if (Constant.IsMusicOn ()) {
+		if (Constant.IsSoundOn ()) {
 			audioPlayOneShoot.PlayOneShot (bussCollisionSound, 1f);
 		}
 	

@@ -23,7 +23,7 @@ public class SoundTests : GameTest
 	}
 
 	[Fact]
-	public void TheMusicSettingGatesMusicAndTheCollisionSoundAndTheSoundSettingTheOtherEffects()
+	public void TheMusicSettingGatesMusicAndTheSoundSettingTheEffects()
 	{
 		SoundController sound = SoundController.instance_;
 		sound.SetPlayerPrefValue("IsSoundOn", 0);
@@ -32,7 +32,7 @@ public class SoundTests : GameTest
 		sound.BussStop_Music();
 		sound.Buss_Collision_Sound();
 		sound.GameOverSound();
-		Assert.Equal(new[] { "Sound: bussCollisionSound", "Music: gameOverMusic" }, Output.Substring(before).Split(System.Environment.NewLine, System.StringSplitOptions.RemoveEmptyEntries));
+		Assert.Equal(new[] { "Music: gameOverMusic" }, Output.Substring(before).Split(System.Environment.NewLine, System.StringSplitOptions.RemoveEmptyEntries));
 
 		sound.SetPlayerPrefValue("IsSoundOn", 1);
 		sound.SetPlayerPrefValue("IsMusicOn", 0);
@@ -42,7 +42,7 @@ public class SoundTests : GameTest
 		sound.Buss_Collision_Sound();
 		sound.InGamePlay();
 		sound.GameComplete();
-		Assert.Equal(new[] { "Sound: btnClickSound", "Sound: bussStopMusic" }, Output.Substring(before).Split(System.Environment.NewLine, System.StringSplitOptions.RemoveEmptyEntries));
+		Assert.Equal(new[] { "Sound: btnClickSound", "Sound: bussStopMusic", "Sound: bussCollisionSound" }, Output.Substring(before).Split(System.Environment.NewLine, System.StringSplitOptions.RemoveEmptyEntries));
 		Assert.True(Enter(1).GetComponent<EVP.VehicleAudio>().enabled);
 	}
 }
