@@ -20,8 +20,7 @@ public class TestingCollision : MonoBehaviour
     private void OnTriggerEnter(Collider other)
     {
         print(other.gameObject.name);
-        // One tag can't equal four different values at once, so this branch never runs.
-        if (other.tag == "t1" && other.tag == "t2" && other.tag == "t3" && other.tag == "t4")
+        if (other.tag == "t1" || other.tag == "t2" || other.tag == "t3" || other.tag == "t4")
         {
             print("T1");
         }
