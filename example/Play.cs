@@ -68,7 +68,7 @@ public static class Play
 		checkPoint bus = UnityEngine.Object.FindObjectOfType<checkPoint>();
 		if (bus != null)
 		{
-			Console.WriteLine("  bus at " + bus.transform.position + ", stage " + RayCastTesting.a1);
+			Console.WriteLine("  bus at " + bus.transform.position + ", stage " + RayCastTesting.routeStage);
 			GameObject[] passengers = Host.ActiveObjects().Where(go => go.tag == "public").ToArray();
 			int dropped = passengers.Count(p => p.name.EndsWith("(Clone)"));
 			Console.WriteLine("  passengers waiting " + (passengers.Length - dropped) + ", dropped off " + dropped);

@@ -18,7 +18,7 @@ public class LevelManager : MonoBehaviour {
 		// These statics outlive a scene load; a level starts with its clock running, at the first
 		// stop, with walking pedestrians.
 		checkPoint.time_true = true;
-		RayCastTesting.a1 = 0;
+		RayCastTesting.routeStage = 0;
 		checkPoint.aaa = 0;
 
 		// Level numbers start at 1; LevelList[0] holds level 1.

@@ -86,7 +86,7 @@ public class RayCastTesting : MonoBehaviour
     /// Route stage from 0 to 10. An even value n waits for pick-up n/2+1 and the odd value after it
     /// waits for the matching drop-off. 10 means all five drop-offs are done.
     /// </summary>
-    public static int a1;
+    public static int routeStage;
 
 
     public GameObject pik4_1;
@@ -151,8 +151,8 @@ public class RayCastTesting : MonoBehaviour
     private float time;
 
     /// <summary>
-    /// For stage a1 the indicator numbered a1+1 is shown, and it is hidden again when that stage
-    /// completes.
+    /// For stage routeStage the indicator numbered routeStage+1 is shown, and it is hidden again
+    /// when that stage completes.
     /// </summary>
     public GameObject indicator_1;
     public GameObject indicator_2;
@@ -207,9 +207,9 @@ public class RayCastTesting : MonoBehaviour
                 print("d");
                 pik5_coli_4 = true;
             }
-            // The a1 check keeps a fully touched zone from completing before its turn. Its flags
-            // stay set, so it completes as soon as a1 reaches this stage.
-            if (a1 == 8)
+            // The routeStage check keeps a fully touched zone from completing before its turn. Its
+            // flags stay set, so it completes as soon as routeStage reaches this stage.
+            if (routeStage == 8)
             {
                 if (pik5_coli_1 && pik5_coli_2 && pik5_coli_3 && pik5_coli_4)
                 {
@@ -219,7 +219,7 @@ public class RayCastTesting : MonoBehaviour
                     pik5_2.GetComponent<Collider>().enabled = false;
                     pik5_3.GetComponent<Collider>().enabled = false;
                     pik5_4.GetComponent<Collider>().enabled = false;
-                    a1 = 9;
+                    routeStage = 9;
                     indicator_9.SetActive(false);
                     pik_5_true = true;
                     // Only the first of the four flags is cleared here.
@@ -252,7 +252,7 @@ public class RayCastTesting : MonoBehaviour
             }
             // pik_5_true proves that this stage's pick-up finished in this component before the
             // drop-off can count.
-            if (a1 == 9 && pik_5_true)
+            if (routeStage == 9 && pik_5_true)
             {
                 // The single & does not short-circuit, but on bools it gives the same result as
                 // &&.
@@ -262,7 +262,7 @@ public class RayCastTesting : MonoBehaviour
                     drop5_track_2.GetComponent<Collider>().enabled = false;
                     drop5_track_3.GetComponent<Collider>().enabled = false;
                     drop5_track_4.GetComponent<Collider>().enabled = false;
-                    a1 = 10;
+                    routeStage = 10;
                     indicator_10.SetActive(false);
                     drop_5_ = true;
                     temp1 = 0;
@@ -273,7 +273,7 @@ public class RayCastTesting : MonoBehaviour
             }
 
 
-            // Stages are checked from 5 down to 1. A stage that completes raises a1 only to a
+            // Stages are checked from 5 down to 1. A stage that completes raises routeStage only to a
             // value that no block checked later in the same frame tests, so only one stage can
             // advance per frame.
             if (hit.collider.gameObject == pik4_1)
@@ -296,7 +296,7 @@ public class RayCastTesting : MonoBehaviour
                 print("d");
                 pik4_coli_4 = true;
             }
-            if (a1 == 6)
+            if (routeStage == 6)
             {
                 if (pik4_coli_1 && pik4_coli_2 && pik4_coli_3 && pik4_coli_4)
                 {
@@ -304,7 +304,7 @@ public class RayCastTesting : MonoBehaviour
                     pik4_2.GetComponent<Collider>().enabled = false;
                     pik4_3.GetComponent<Collider>().enabled = false;
                     pik4_4.GetComponent<Collider>().enabled = false;
-                    a1 = 7;
+                    routeStage = 7;
                     indicator_7.SetActive(false);
                     pik_4_true = true;
                     pik4_coli_1 = false;
@@ -334,7 +334,7 @@ public class RayCastTesting : MonoBehaviour
                 print("dd");
                 drop4_coli_4 = true;
             }
-            if (a1 == 7 && pik_4_true)
+            if (routeStage == 7 && pik_4_true)
             {
                 if (drop4_coli_1 && drop4_coli_2 & drop4_coli_3 && drop4_coli_4)
                 {
@@ -342,7 +342,7 @@ public class RayCastTesting : MonoBehaviour
                     drop4_track_2.GetComponent<Collider>().enabled = false;
                     drop4_track_3.GetComponent<Collider>().enabled = false;
                     drop4_track_4.GetComponent<Collider>().enabled = false;
-                    a1 = 8;
+                    routeStage = 8;
                     indicator_8.SetActive(false);
                     drop_4_ = true;
                     temp1 = 0;
@@ -373,7 +373,7 @@ public class RayCastTesting : MonoBehaviour
                 print("d");
                 pik3_coli_4 = true;
             }
-            if (a1 == 4)
+            if (routeStage == 4)
             {
                 if (pik3_coli_1 && pik3_coli_2 && pik3_coli_3 && pik3_coli_4)
                 {
@@ -381,7 +381,7 @@ public class RayCastTesting : MonoBehaviour
                     pik3_2.GetComponent<Collider>().enabled = false;
                     pik3_3.GetComponent<Collider>().enabled = false;
                     pik3_4.GetComponent<Collider>().enabled = false;
-                    a1 = 5;
+                    routeStage = 5;
                     indicator_5.SetActive(false);
                     pik_3_true = true;
                     pik3_coli_1 = false;
@@ -412,7 +412,7 @@ public class RayCastTesting : MonoBehaviour
                 print("dd");
                 drop3_coli_4 = true;
             }
-            if (a1 == 5 && pik_3_true)
+            if (routeStage == 5 && pik_3_true)
             {
                 if (drop3_coli_1 && drop3_coli_2 & drop3_coli_3 && drop3_coli_4)
                 {
@@ -421,7 +421,7 @@ public class RayCastTesting : MonoBehaviour
                     drop3_track_2.GetComponent<Collider>().enabled = false;
                     drop3_track_3.GetComponent<Collider>().enabled = false;
                     drop3_track_4.GetComponent<Collider>().enabled = false;
-                    a1 = 6;
+                    routeStage = 6;
                     indicator_6.SetActive(false);
                     drop_3_ = true;
                     temp1 = 0;
@@ -448,7 +448,7 @@ public class RayCastTesting : MonoBehaviour
             {
                 pik2_coli_4 = true;
             }
-            if (a1 == 2)
+            if (routeStage == 2)
             {
                 if (pik2_coli_1 && pik2_coli_2 && pik2_coli_3 && pik2_coli_4)
                 {
@@ -457,7 +457,7 @@ public class RayCastTesting : MonoBehaviour
                     pik2_3.GetComponent<Collider>().enabled = false;
                     pik2_4.GetComponent<Collider>().enabled = false;
                     indicator_3.SetActive(false);
-                    a1 = 3;
+                    routeStage = 3;
                     pik2_coli_1 = false;
                     pik_2_true = true;
                     pik_up_2_ = true;
@@ -485,7 +485,7 @@ public class RayCastTesting : MonoBehaviour
                 print("dd");
                 drop2_coli_4 = true;
             }
-            if (a1 == 3 && pik_2_true)
+            if (routeStage == 3 && pik_2_true)
             {
                 if (drop2_coli_1 && drop2_coli_2 & drop2_coli_3 && drop2_coli_4)
                 {
@@ -494,7 +494,7 @@ public class RayCastTesting : MonoBehaviour
                     drop2_track_2.GetComponent<Collider>().enabled = false;
                     drop2_track_3.GetComponent<Collider>().enabled = false;
                     drop2_track_4.GetComponent<Collider>().enabled = false;
-                    a1 = 4;
+                    routeStage = 4;
                     indicator_4.SetActive(false);
                     drop_2_ = true;
                     temp2 = 0;
@@ -505,46 +505,46 @@ public class RayCastTesting : MonoBehaviour
 
             // This runs after stages 2 to 5 but before stage 1. When stage 1 completes, its next
             // indicator therefore appears on the following frame.
-            if (a1 == 0)
+            if (routeStage == 0)
             {
                 indicator_1.SetActive(true);
             }
-            else if (a1 == 1)
+            else if (routeStage == 1)
             {
                 indicator_2.SetActive(true);
               
             }
-            else if (a1 == 2)
+            else if (routeStage == 2)
             {
                 indicator_3.SetActive(true);
             }
-            else if (a1 == 3)
+            else if (routeStage == 3)
             {
                 indicator_4.SetActive(true);
             }
-            else if (a1 == 4)
+            else if (routeStage == 4)
             {
                 indicator_5.SetActive(true);
             }
-            else if (a1 == 5)
+            else if (routeStage == 5)
             {
                 indicator_6.SetActive(true);
             }
-            else if (a1 == 6)
+            else if (routeStage == 6)
             {
                 indicator_7.SetActive(true);
             }
-            else if (a1 == 7)
+            else if (routeStage == 7)
             {
                 indicator_8.SetActive(true);
             }
-            else if (a1 == 8)
+            else if (routeStage == 8)
             {
                 indicator_9.SetActive(true);
             }
-            else if (a1 == 9)
+            else if (routeStage == 9)
             {
-                // When a1 is 10 every indicator stays as it was, and no new one is shown.
+                // When routeStage is 10 every indicator stays as it was, and no new one is shown.
                 indicator_10.SetActive(true);
             }
             
@@ -568,15 +568,15 @@ public class RayCastTesting : MonoBehaviour
             {
                 pik_coli_4 = true;
             }
-            // This check has no a1 guard. Touching all four first markers finishes pick-up 1 and
-            // sets a1 to 1 whatever the current stage is.
+            // This check has no routeStage guard. Touching all four first markers finishes pick-up 1
+            // and sets routeStage to 1 whatever the current stage is.
             if (pik_coli_1 && pik_coli_2 && pik_coli_3 && pik_coli_4)
             {
                 pik_track_1.GetComponent<Collider>().enabled = false;
                 pik_track_2.GetComponent<Collider>().enabled = false;
                 pik_track_3.GetComponent<Collider>().enabled = false;
                 pik_track_4.GetComponent<Collider>().enabled = false;
-                a1 = 1;
+                routeStage = 1;
                 indicator_1.SetActive(false);
                 pik_1_true = true;
                 pik_coli_1 = false;
@@ -601,7 +601,7 @@ public class RayCastTesting : MonoBehaviour
                 drop_coli_4 = true;
             }
             // The drop-off for stage 1 only counts after pick-up 1 has set pik_1_true.
-            if (a1 == 1 && pik_1_true)
+            if (routeStage == 1 && pik_1_true)
             {
                 if (drop_coli_1 && drop_coli_2 & drop_coli_3 && drop_coli_4)
                 {
@@ -609,7 +609,7 @@ public class RayCastTesting : MonoBehaviour
                     drop_track_2.GetComponent<Collider>().enabled = false;
                     drop_track_3.GetComponent<Collider>().enabled = false;
                     drop_track_4.GetComponent<Collider>().enabled = false;
-                    a1 = 2;
+                    routeStage = 2;
                     drop_1_ = true;
                     drop_coli_1 = false;
                     pik_1_true = false;

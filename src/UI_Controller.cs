@@ -122,7 +122,7 @@ public class UI_Controller : MonoBehaviour {
         // These statics outlive a scene load, so they are reset here to start the level from
         // scratch.
         checkPoint.time_true = true;
-        RayCastTesting.a1 = 0;
+        RayCastTesting.routeStage = 0;
         // PrevLevel is read back into SelectedLevel so the restart replays the stored level.
         int Key_1_ = PlayerPrefs.GetInt("PrevLevel");
         print("restART" + Key_1_);
@@ -174,7 +174,7 @@ public class UI_Controller : MonoBehaviour {
         int Key_1_ = PlayerPrefs.GetInt("PrevLevel");
         Application.LoadLevel("GamePlay");
         checkPoint.time_true = true;
-        RayCastTesting.a1 = 0;
+        RayCastTesting.routeStage = 0;
     }
     
 }

@@ -12,12 +12,12 @@ public class RouteTests : GameTest
 		bus.targetMoney = 1000;
 		List<int> stages = new List<int> { 0 };
 		Run("Canvas ForwardDown");
-		for (int i = 0; i < 250 && RayCastTesting.a1 < 10; i++)
+		for (int i = 0; i < 250 && RayCastTesting.routeStage < 10; i++)
 		{
-			Assert.Equal(new[] { "Indicator" + (RayCastTesting.a1 + 1) }, Enumerable.Range(1, 10).Select(k => "Indicator" + k).Where(k => Find(k) != null));
+			Assert.Equal(new[] { "Indicator" + (RayCastTesting.routeStage + 1) }, Enumerable.Range(1, 10).Select(k => "Indicator" + k).Where(k => Find(k) != null));
 			Host.RunSeconds(0.5f);
-			if (RayCastTesting.a1 != stages.Last())
-				stages.Add(RayCastTesting.a1);
+			if (RayCastTesting.routeStage != stages.Last())
+				stages.Add(RayCastTesting.routeStage);
 		}
 		Assert.Equal(Enumerable.Range(0, 11), stages);
 	}
@@ -27,14 +27,14 @@ public class RouteTests : GameTest
 	{
 		checkPoint bus = Enter(1);
 		Cross(bus, "Pick2");
-		Assert.Equal(0, RayCastTesting.a1);
+		Assert.Equal(0, RayCastTesting.routeStage);
 		Cross(bus, "Pick1");
-		Assert.Equal(1, RayCastTesting.a1);
+		Assert.Equal(1, RayCastTesting.routeStage);
 		for (int j = 1; j <= 3; j++)
 			Move(bus, "Drop1_" + j, 2);
-		Assert.Equal(1, RayCastTesting.a1);
+		Assert.Equal(1, RayCastTesting.routeStage);
 		Move(bus, "Drop1_4", 2);
-		Assert.Equal(2, RayCastTesting.a1);
+		Assert.Equal(2, RayCastTesting.routeStage);
 	}
 
 	[Fact]
@@ -67,7 +67,7 @@ public class RouteTests : GameTest
 		PlayerPrefs.SetInt("TotalLevelsUnlock", 2);
 		checkPoint bus = Enter(2);
 		Run("Canvas ForwardDown", "wait 12.2");
-		Assert.Equal(2, RayCastTesting.a1);
+		Assert.Equal(2, RayCastTesting.routeStage);
 		Run("wait 1.2");
 		Assert.Equal(Find("DropReset1").transform.position, bus.transform.position);
 		for (int k = 1; k <= 2; k++)
