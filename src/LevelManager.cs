@@ -19,7 +19,7 @@ public class LevelManager : MonoBehaviour {
 		// stop, with walking pedestrians.
 		checkPoint.time_true = true;
 		RayCastTesting.routeStage = 0;
-		checkPoint.aaa = 0;
+		checkPoint.pedestrianHit = 0;
 
 		// Level numbers start at 1; LevelList[0] holds level 1.
 		int no = LevelController.SelectedLevel - 1;

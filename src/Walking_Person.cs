@@ -28,8 +28,8 @@ public class Walking_Person : MonoBehaviour {
             currentTarget = 0;
             isPoint_A = true;
         }
-        // While checkPoint.aaa is 1 the walker gets no new destination.
-        if (checkPoint.aaa != 1)
+        // While checkPoint.pedestrianHit is 1 the walker gets no new destination.
+        if (checkPoint.pedestrianHit != 1)
         {
             if (isPoint_A == false)
             {

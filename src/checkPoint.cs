@@ -65,7 +65,7 @@ public byte[] speed;
 	/// back to zero, at the moment the target is reached.
 	/// </summary>
 	int total_Given_Money;
-	public static int aaa; 
+	public static int pedestrianHit; 
 
 	public GameObject affects; //partcile effect
 	public GameObject img1;
@@ -245,7 +245,7 @@ public byte[] speed;
 void OnCollisionEnter (Collision other)			//touch with men
 		{
 		if (other.gameObject.tag == "Man") {
-			aaa=1;
+			pedestrianHit=1;
 			other.gameObject.GetComponent<Animator>().SetBool("Die",true);
 			other.gameObject.GetComponent<CharacterController>().enabled=false;
 			other.gameObject.GetComponent<UnityEngine.AI.NavMeshAgent>().enabled=false;
