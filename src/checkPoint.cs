@@ -85,7 +85,6 @@ public byte[] speed;
 
 		Image.GetComponent<Image> ();
 		target_money_text.text = "TARGET: " + target_money_show.ToString () + "$";
-		int aa = PlayerPrefs.GetInt ("Death");
 	}
 
 	void Update () {
@@ -263,7 +262,7 @@ void OnCollisionEnter (Collision other)			//touch with men
 			// effect, so the object must have one. Without it, GetComponent returns null and this
 			// line throws.
 			CharacterController cccc = other.gameObject.GetComponent<CharacterController> ();
-			GameObject aff = (GameObject)Instantiate (affects,cccc.transform.position,cccc.transform.rotation);
+			Instantiate (affects,cccc.transform.position,cccc.transform.rotation);
 
 			GetComponent<EVP.VehicleAudio>().enabled = false;
 			over = true;
