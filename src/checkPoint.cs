@@ -261,8 +261,8 @@ void OnCollisionEnter (Collision other)			//touch with men
 			// The same CharacterController disabled above supplies the position for the hit
 			// effect, so the object must have one. Without it, GetComponent returns null and this
 			// line throws.
-			CharacterController cccc = other.gameObject.GetComponent<CharacterController> ();
-			Instantiate (affects,cccc.transform.position,cccc.transform.rotation);
+			CharacterController characterController = other.gameObject.GetComponent<CharacterController> ();
+			Instantiate (affects,characterController.transform.position,characterController.transform.rotation);
 
 			GetComponent<EVP.VehicleAudio>().enabled = false;
 			over = true;
@@ -319,8 +319,8 @@ void OnCollisionEnter (Collision other)			//touch with men
 	}
 
 	void GameOver_Panel(){
-		UI_Controller uaa = GameObject.Find ("Canvas").GetComponent<UI_Controller> ();
-				uaa.GameOver ();
+		UI_Controller uiController = GameObject.Find ("Canvas").GetComponent<UI_Controller> ();
+				uiController.GameOver ();
 				game_over_check = false;
 		}
 
@@ -353,8 +353,8 @@ IEnumerator GameComplete_Panel(){
 		// The star images are turned on before this wait, so they are already set when the
 		// complete panel appears 3 seconds later.
 		yield return new WaitForSeconds (3f);
-		UI_Controller uaa = GameObject.Find ("Canvas").GetComponent<UI_Controller> ();
-				uaa.GameComplete ();
+		UI_Controller uiController = GameObject.Find ("Canvas").GetComponent<UI_Controller> ();
+				uiController.GameComplete ();
 				 game_over_check = false;
 	}
 
@@ -552,9 +552,9 @@ IEnumerator GameComplete_Panel(){
 
 				for (int i = 0; i < Public.Length; i++) {
 						
-						GameObject Crates = (GameObject)Instantiate (Public [i], Drop_CreationPoint1 [i].transform.position, Drop_CreationPoint1 [i].transform.rotation);
-						Crates.SetActive (true);
-						Crates.GetComponent <AMINATIONController> ().CanWalk (true);
+						GameObject passenger = (GameObject)Instantiate (Public [i], Drop_CreationPoint1 [i].transform.position, Drop_CreationPoint1 [i].transform.rotation);
+						passenger.SetActive (true);
+						passenger.GetComponent <AMINATIONController> ().CanWalk (true);
 						int	money = UnityEngine.Random.Range (5, 10);
 						total_Given_Money += money;
 					}
@@ -565,9 +565,9 @@ IEnumerator GameComplete_Panel(){
 		
 		for (int i = 0; i < Public_2.Length; i++) {
 			
-			GameObject Crates = (GameObject)Instantiate (Public_2 [i], Drop2_CreationPoint2 [i].transform.position, Drop2_CreationPoint2 [i].transform.rotation);
-			Crates.SetActive (true);
-			Crates.GetComponent <AMINATIONController> ().CanWalk (true);
+			GameObject passenger = (GameObject)Instantiate (Public_2 [i], Drop2_CreationPoint2 [i].transform.position, Drop2_CreationPoint2 [i].transform.rotation);
+			passenger.SetActive (true);
+			passenger.GetComponent <AMINATIONController> ().CanWalk (true);
 
 			// Fares at stop 2 are 10 to 14 each. Stops 3, 4 and 5 pay 15 to 19, 20 to 24 and 25 to
 			// 29.
@@ -581,9 +581,9 @@ IEnumerator GameComplete_Panel(){
 		
 		for (int i = 0; i < Public_3.Length; i++) {
 			
-			GameObject Crates = (GameObject)Instantiate (Public_3 [i], Drop3_CreationPoint3 [i].transform.position, Drop3_CreationPoint3 [i].transform.rotation);
-			Crates.SetActive (true);
-			Crates.GetComponent <AMINATIONController> ().CanWalk (true);
+			GameObject passenger = (GameObject)Instantiate (Public_3 [i], Drop3_CreationPoint3 [i].transform.position, Drop3_CreationPoint3 [i].transform.rotation);
+			passenger.SetActive (true);
+			passenger.GetComponent <AMINATIONController> ().CanWalk (true);
 			
 			int	money = UnityEngine.Random.Range (15, 20);
 			total_Given_Money += money;
@@ -595,9 +595,9 @@ IEnumerator GameComplete_Panel(){
 		
 		for (int i = 0; i < Public_4.Length; i++) {
 			
-			GameObject Crates = (GameObject)Instantiate (Public_4 [i], Drop4_CreationPoint4 [i].transform.position, Drop4_CreationPoint4 [i].transform.rotation);
-			Crates.SetActive (true);
-			Crates.GetComponent <AMINATIONController> ().CanWalk (true);
+			GameObject passenger = (GameObject)Instantiate (Public_4 [i], Drop4_CreationPoint4 [i].transform.position, Drop4_CreationPoint4 [i].transform.rotation);
+			passenger.SetActive (true);
+			passenger.GetComponent <AMINATIONController> ().CanWalk (true);
 			
 			int	money = UnityEngine.Random.Range (20, 25);
 			total_Given_Money += money;
@@ -609,9 +609,9 @@ IEnumerator GameComplete_Panel(){
 		
 		for (int i = 0; i < Public_5.Length; i++) {
 
-			GameObject Crates = (GameObject)Instantiate (Public_5 [i], Drop5_CreationPoint5 [i].transform.position, Drop5_CreationPoint5 [i].transform.rotation);
-			Crates.SetActive (true);
-			Crates.GetComponent <AMINATIONController> ().CanWalk (true);
+			GameObject passenger = (GameObject)Instantiate (Public_5 [i], Drop5_CreationPoint5 [i].transform.position, Drop5_CreationPoint5 [i].transform.rotation);
+			passenger.SetActive (true);
+			passenger.GetComponent <AMINATIONController> ().CanWalk (true);
 			int	money = UnityEngine.Random.Range (25, 30);
 			total_Given_Money += money;
 		}
