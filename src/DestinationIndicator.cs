@@ -17,9 +17,9 @@ public class DestinationIndicator : MonoBehaviour {
 	}
 
 	IEnumerator SwitchColor(){
-		float tmp = GetComponent<MeshRenderer> ().material.color.a;
+		float alpha = GetComponent<MeshRenderer> ().material.color.a;
 			// Alpha flips between 0 and 1 every 0.3 s, so one blink cycle takes 0.6 s.
-			if (tmp == 1f) {
+			if (alpha == 1f) {
 				GetComponent<MeshRenderer>().material.color = new Color32 (255, 8, 8, 0);
 			} else {
 				GetComponent<MeshRenderer> ().material.color = new Color32 (255, 8, 8, 255);

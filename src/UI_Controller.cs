@@ -124,9 +124,9 @@ public class UI_Controller : MonoBehaviour {
         checkPoint.time_true = true;
         RayCastTesting.routeStage = 0;
         // PrevLevel is read back into SelectedLevel so the restart replays the stored level.
-        int Key_1_ = PlayerPrefs.GetInt("PrevLevel");
-        print("restART" + Key_1_);
-        LevelController.SelectedLevel = Key_1_;
+        int prevLevel = PlayerPrefs.GetInt("PrevLevel");
+        print("restART" + prevLevel);
+        LevelController.SelectedLevel = prevLevel;
         Application.LoadLevel("GamePlay");
         if (soundController != null)
         {
@@ -171,7 +171,6 @@ public class UI_Controller : MonoBehaviour {
             soundController.ButtonClickPlay();
         }
         Time.timeScale = 1;
-        int Key_1_ = PlayerPrefs.GetInt("PrevLevel");
         Application.LoadLevel("GamePlay");
         checkPoint.time_true = true;
         RayCastTesting.routeStage = 0;
