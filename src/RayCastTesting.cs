@@ -178,12 +178,12 @@ public class RayCastTesting : MonoBehaviour
     {
         // The factor 5 only sets how long the debug line is drawn. The Raycast below has no
         // maximum distance, so the ray reaches as far as any collider.
-        Vector3 forward = transform.TransformDirection(Vector3.down) * 5;
-        Debug.DrawRay(transform.position, forward, Color.green);
+        Vector3 down = transform.TransformDirection(Vector3.down) * 5;
+        Debug.DrawRay(transform.position, down, Color.green);
 
         // Nothing below runs on a frame where the ray hits nothing, and that includes showing
         // indicators.
-        if (Physics.Raycast(transform.position, forward, out hit))
+        if (Physics.Raycast(transform.position, down, out hit))
         {
             // Only one collider is hit per frame, so the four markers of a zone are collected over
             // several frames and stay set until the zone completes.
