@@ -92,7 +92,7 @@ public class RouteTests : GameTest
 		List<int> fares = new List<int>();
 		int money = 0;
 		Run("Canvas ForwardDown");
-		for (int i = 0; i < 250 && fares.Count < 5; i++)
+		for (int i = 0; i < 250 && fares.Count < Scenes.Stops; i++)
 		{
 			Host.RunSeconds(0.5f);
 			if (TextOf("MoneyText") != "" && int.Parse(TextOf("MoneyText")) != money)
@@ -101,7 +101,7 @@ public class RouteTests : GameTest
 				money += fares.Last();
 			}
 		}
-		for (int stop = 1; stop <= 5; stop++)
+		for (int stop = 1; stop <= Scenes.Stops; stop++)
 			Assert.InRange(fares[stop - 1], 10 * stop, 10 * stop + 8);
 	}
 }
