@@ -273,8 +273,8 @@ public class RayCastTesting : MonoBehaviour
             }
 
 
-            // Stages are checked from 5 down to 1. A stage that completes raises routeStage only to a
-            // value that no block checked later in the same frame tests, so only one stage can
+            // Stages are checked from 5 down to 1. A stage that completes raises routeStage only to
+            // a value that no block checked later in the same frame tests, so only one stage can
             // advance per frame.
             if (hit.collider.gameObject == pik4_1)
             {
@@ -568,8 +568,8 @@ public class RayCastTesting : MonoBehaviour
             {
                 pik_coli_4 = true;
             }
-            // This check has no routeStage guard. Touching all four first markers finishes pick-up 1
-            // and sets routeStage to 1 whatever the current stage is.
+            // This check has no routeStage guard. Touching all four first markers finishes pick-up
+            // 1 and sets routeStage to 1 whatever the current stage is.
             if (pik_coli_1 && pik_coli_2 && pik_coli_3 && pik_coli_4)
             {
                 pik_track_1.GetComponent<Collider>().enabled = false;
